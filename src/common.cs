@@ -47,12 +47,12 @@ namespace SelroLix.SPR
 		public static extern int FtSprSetServerSSLSettingsW(bool ForceResetSSL, bool EnableCert, [MarshalAs(UnmanagedType.LPWStr)] string CertPath, [MarshalAs(UnmanagedType.LPWStr)] string KeyPath, bool EnableChain, [MarshalAs(UnmanagedType.LPWStr)] string ChainCertPath, bool NeedCheckChain, bool EnableAuthClient, [MarshalAs(UnmanagedType.LPWStr)] string ClientListCert, bool NeedCheckClient, bool EnableCLR, [MarshalAs(UnmanagedType.LPWStr)] string PathCLR, bool NeedCheckCLR);
 
 		/// <summary>
-		/// Returns silently for FTSPR_SUCCESS. Any other code always ends in an FTSPRException, so
+		/// Returns silently for ftsprErrorOk. Any other code always ends in an FTSPRException, so
 		/// callers can pass native results straight through.
 		/// </summary>
 		public void CreateExceptionAndError(FTSPRErrorCode EC)
 		{
-			if (EC == FTSPRErrorCode.FTSPR_SUCCESS)
+			if (EC == FTSPRErrorCode.ftsprErrorOk)
 				return;
 
 			int MessageLength = 250;
