@@ -221,13 +221,18 @@ static int32_t fail(uint32_t code)
 	return 0;
 }
 
+static int32_t succeed(void)
+{
+	last_error = ftsprErrorOk;
+	return 1;
+}
+
 /* A call that changed the state succeeds and notifies the registered callback. */
 static int32_t changed(void)
 {
 	if (callback)
 		callback(ftsprEventGeneral, 0, context);
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 static void copy_text(char *to, size_t size, const char *from)
@@ -432,8 +437,7 @@ int32_t FtSprApiUninit(void *Context)
 		return fail(ftsprErrorInvalidParameter);
 	callback = NULL;
 	context = NULL;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetInfo(FTSPRInfo *Info)
@@ -445,8 +449,7 @@ int32_t FtSprGetInfo(FTSPRInfo *Info)
 	Info->LicenseType = ftsprLicenseDemo;
 	Info->unNumberOfLicenses = 1;
 	Info->unNumberOfPorts = NUMBER_OF_PORTS;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 static int32_t api_version(FTSPRApiVersion *ver)
@@ -454,8 +457,7 @@ static int32_t api_version(FTSPRApiVersion *ver)
 	memset(ver, 0, sizeof *ver);
 	ver->lApiVersion = 1;
 	copy_text(ver->cApiVersion, sizeof ver->cApiVersion, "1.0");
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetApiVersion(FTSPRApiVersion *ver)
@@ -473,8 +475,7 @@ int32_t FtSprApplyTextKey(const uint16_t *Key, uint32_t *KeyStatus)
 	if (!Key || !Key[0])
 		return fail(ftsprErrorInvalidParameter);
 	*KeyStatus = ftsprLicenseKeyInvalid;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprEnable(int32_t Enable)
@@ -486,16 +487,14 @@ int32_t FtSprEnable(int32_t Enable)
 int32_t FtSprIsEnabled(int32_t *Enabled)
 {
 	*Enabled = enabled;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprEnumPhysical(uint32_t *PortsCount)
 {
 	enum_physical();
 	*PortsCount = physical_count;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetPhysical(uint32_t Index, uint32_t *PortNo)
@@ -503,8 +502,7 @@ int32_t FtSprGetPhysical(uint32_t Index, uint32_t *PortNo)
 	if (Index >= physical_count)
 		return fail(ftsprErrorNoMoreItems);
 	*PortNo = physical[Index];
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetPhysicalInfo(uint32_t PortNo, FTSPR_PHYSICAL_PORTINFO *PortInfo)
@@ -520,8 +518,7 @@ int32_t FtSprGetPhysicalInfo(uint32_t PortNo, FTSPR_PHYSICAL_PORTINFO *PortInfo)
 	PortInfo->bEnabled = 1;
 	PortInfo->State = ftsprStateDisconnected;
 	PortInfo->bUsePhysicalPort = p != NULL;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprSetPhysicalSrv(uint32_t PortNo, uint16_t TcpPort, uint32_t Protocol)
@@ -544,8 +541,7 @@ int32_t FtSprSetPhysicalEx(FTSPR_PHYSICAL_PORT *Port)
 int32_t FtSprEnumVirtual(uint32_t *PortsCount)
 {
 	*PortsCount = virtual_count;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetVirtual(uint32_t Index, uint32_t *PortNo)
@@ -553,8 +549,7 @@ int32_t FtSprGetVirtual(uint32_t Index, uint32_t *PortNo)
 	if (Index >= virtual_count)
 		return fail(ftsprErrorNoMoreItems);
 	*PortNo = virtuals[Index].unPortNo;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprGetVirtualInfo(uint32_t PortNo, FTSPR_PORTINFO *PortInfo)
@@ -567,8 +562,7 @@ int32_t FtSprGetVirtualInfo(uint32_t PortNo, FTSPR_PORTINFO *PortInfo)
 	PortInfo->bEnabled = enabled;
 	PortInfo->dwPid = 0xFFFFFFFF;
 	PortInfo->State = ftsprStateDisconnected;
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 int32_t FtSprSetVirtual(uint32_t PortNo, const char *RemoteAddress, uint16_t TcpPort, uint32_t Protocol)
@@ -697,8 +691,7 @@ int32_t FtSprGetAuthenticationCertA(int32_t *Enabled, char *Buffer, uint32_t Buf
 {
 	*Enabled = cln_trusted;
 	copy_text(Buffer, BufferLen, cln_trusted_path);
-	last_error = ftsprErrorOk;
-	return 1;
+	return succeed();
 }
 
 /* The trusted-cert pair of the client settings */
