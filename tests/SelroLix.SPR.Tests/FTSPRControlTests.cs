@@ -7,14 +7,12 @@ namespace SelroLix.SPR.Tests
     [Collection("spr")]
     public class FTSPRControlTests
     {
-        private readonly SprFixture spr;
         private readonly FTSPRControl control;
 
         public FTSPRControlTests(SprFixture fixture)
         {
-            spr = fixture;
             control = fixture.Control;
-            spr.Reset();
+            fixture.Reset();
         }
 
         private FTSPRPortInfo Virtual(uint portNo)
