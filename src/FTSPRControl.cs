@@ -107,6 +107,11 @@ namespace SelroLix.SPR
         private bool bApiInitialized;
 
         /// <summary>
+        /// The IUnknown pointer given to FtSprApiInit, kept for FtSprApiUninit.
+        /// </summary>
+        private IntPtr pIUnknown;
+
+        /// <summary>
         /// Registers the callback and this object's IUnknown with the native API. On failure it
         /// reports through _common and returns false, and the flag stays clear so a later call can
         /// try again.
@@ -117,8 +122,11 @@ namespace SelroLix.SPR
             {
                 // The IUnknown pointer is the context that comes back in every event. FNSPREvents
                 // uses it to find this instance, because that callback is static.
-                IntPtr pIUnknown = Marshal.GetIUnknownForObject(this);
+                pIUnknown = Marshal.GetIUnknownForObject(this);
                 FTSPRErrorCode res = FtSprApiInit(lpFnSprEvents, pIUnknown);
+                // The reference is released at once, so it does not keep this object alive. The
+                // pointer stays valid for as long as the object lives.
+                Marshal.Release(pIUnknown);
                 // ftsprErrorAlreadyInitialized counts as success, so a second component in the
                 // same process still marks itself initialized.
                 if (res != FTSPRErrorCode.ftsprErrorOk && res != FTSPRErrorCode.ftsprErrorAlreadyInitialized)
@@ -139,7 +147,6 @@ namespace SelroLix.SPR
         {
             if (bApiInitialized)
 			{
-				IntPtr pIUnknown = Marshal.GetIUnknownForObject(this);
 				if (FtSprApiUninit(pIUnknown))
 				{
 					bApiInitialized = false;
@@ -184,6 +191,15 @@ namespace SelroLix.SPR
         ~FTSPRControl()
         {
             ApiUninit();
+        }
+
+        /// <summary>
+        /// Dispose turns the finalizer off, so it unregisters here as well.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            ApiUninit();
+            base.Dispose(disposing);
         }
 
         #region control implementation

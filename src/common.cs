@@ -59,7 +59,7 @@ namespace SelroLix.SPR
 			IntPtr lpMessageBuf;
 			string FTErrorMessage = null;
 
-			lpMessageBuf = Marshal.AllocHGlobal(MessageLength);
+			lpMessageBuf = Marshal.AllocHGlobal(MessageLength * sizeof(char));
 
 			uint res;
 			try

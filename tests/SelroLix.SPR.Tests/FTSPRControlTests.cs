@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using SelroLix.SPR;
 using Xunit;
 
@@ -7,10 +8,12 @@ namespace SelroLix.SPR.Tests
     [Collection("spr")]
     public class FTSPRControlTests
     {
+        private readonly SprFixture spr;
         private readonly FTSPRControl control;
 
         public FTSPRControlTests(SprFixture fixture)
         {
+            spr = fixture;
             control = fixture.Control;
             fixture.Reset();
         }
@@ -53,6 +56,22 @@ namespace SelroLix.SPR.Tests
             {
                 Assert.True(second.IsEnabled());
             }
+        }
+
+        [Fact]
+        public void ADisposedOrDroppedControlLeavesTheRegistrationToTheNext()
+        {
+            spr.Control.Dispose();
+            Thread thread = new Thread(() => new FTSPRControl());
+            thread.Start();
+            thread.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            spr.Control = new FTSPRControl();
+            int events = 0;
+            spr.Control.OnGeneral += () => events++;
+            spr.Control.SetVirtualSrv(7, 4000, FTSPRProtocol.ftsprProtoRaw);
+            Assert.Equal(1, events);
         }
 
         [Fact]

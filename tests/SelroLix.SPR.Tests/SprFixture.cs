@@ -8,12 +8,12 @@ using Xunit;
 namespace SelroLix.SPR.Tests
 {
     /// <summary>
-    /// The first FTSPRControl of the process holds the API's registration, so every test shares
-    /// this one. Reset brings the stand-in's state, one per process, back to where a test starts.
+    /// The FTSPRControl that holds the API's registration is shared by every test; one that
+    /// disposes it puts the next here. Reset brings the stand-in's state, one per process, back to where a test starts.
     /// </summary>
     public class SprFixture : IDisposable
     {
-        public readonly FTSPRControl Control;
+        public FTSPRControl Control;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "spr-tests-" + Guid.NewGuid().ToString("N"));
 
         public SprFixture()
