@@ -9,7 +9,8 @@ namespace SelroLix.SPR.Tests
 {
     /// <summary>
     /// The FTSPRControl that holds the API's registration is shared by every test; one that
-    /// disposes it puts the next here. Reset brings the stand-in's state, one per process, back to where a test starts.
+    /// disposes it puts the next here. Reset brings the stand-in's state, one per process, back
+    /// to where a test starts.
     /// </summary>
     public class SprFixture : IDisposable
     {
