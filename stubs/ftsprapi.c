@@ -84,7 +84,7 @@ static const struct { uint32_t code; const char *text; } messages[] =
 	{ 222, "There are some ports with enabled SSL" }
 };
 
-/* The structs as the library marshals them (src/FTSPR*.cs, FTSPRApiVersion in src/quarania.cs) */
+/* The structs as the library marshals them (src/FTSPR*.cs, FTSPRApiVersion in src/FTSPRSecurity.cs) */
 typedef struct
 {
 	uint32_t unPortNo;
@@ -344,7 +344,7 @@ static int valid_settings(uint16_t tcp_port, uint32_t protocol, uint32_t data_bi
 		&& stop_bits <= 2 && flow_control <= 2 && (server || address[0]);
 }
 
-/* FTSPRPort's defaults (src/quarania.cs) */
+/* FTSPRPort's defaults (src/FTSPRSecurity.cs) */
 static void default_port(FTSPR_PORT *p, uint32_t no, uint16_t tcp_port, uint32_t protocol)
 {
 	memset(p, 0, sizeof *p);
@@ -359,7 +359,7 @@ static void default_port(FTSPR_PORT *p, uint32_t no, uint16_t tcp_port, uint32_t
 	p->ulTimerDataAccumulation = 100;
 }
 
-/* FTSPRPhysicalPort's defaults (src/quarania.cs) */
+/* FTSPRPhysicalPort's defaults (src/FTSPRSecurity.cs) */
 static void default_physical(FTSPR_PHYSICAL_PORT *p, uint32_t no)
 {
 	memset(p, 0, sizeof *p);
