@@ -66,7 +66,7 @@ namespace SelroLix.SPR
 			{
 				// A result of zero means the library could not supply a message. A positive result
 				// is the length passed to PtrToStringAuto.
-				res = FtSprGetErrorMessageW(EC, lpMessageBuf, 250);
+				res = FtSprGetErrorMessageW(EC, lpMessageBuf, (uint)MessageLength);
 				if (res > 0)
 					FTErrorMessage = Marshal.PtrToStringAuto(lpMessageBuf, (int)res);
 			}
