@@ -1,5 +1,4 @@
 using System;
-using SelroLix.SPR;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -529,7 +528,7 @@ namespace SelroLix.SPR
          /// Marshalled inline as exactly 32 characters, so the array assigned here has to have 32
          /// elements for marshalling to succeed.
          /// </summary>
-         [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
          public char[] cApiVersion;
      };
 
