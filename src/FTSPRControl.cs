@@ -210,10 +210,8 @@ namespace SelroLix.SPR
         /// </summary>
         static void FNSPREvents(FTSPREvents Event, IntPtr ulValue, IntPtr Context)
         {
-            FTSPRControl pTarget = null;
-
             // Get target from context
-            pTarget = (FTSPRControl)Marshal.GetObjectForIUnknown(Context);
+            FTSPRControl pTarget = (FTSPRControl)Marshal.GetObjectForIUnknown(Context);
 
             // Each handler is fired with no arguments. The event value in ulValue is not passed on
             // to subscribers.
